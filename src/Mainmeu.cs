@@ -1,5 +1,6 @@
 using UnityEngine;
 using elblabs.Http;
+using Mode = Global_IDs.Mode;
 
 public class Mainmeu : MonoBehaviour
 {
