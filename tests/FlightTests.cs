@@ -28,9 +28,9 @@ public class FlightTests
 		tower.AddComponent<OnTowerCollide>();
 
 		GameObject shot = Enemy();
-		shot.GetComponent<DamageManager>().ApplyDamage(60, player);
+		shot.GetComponent<DamageManager>().ApplyDamage(50, player);
 		Assert.True(shot);
-		shot.GetComponent<DamageManager>().ApplyDamage(60, player);
+		shot.GetComponent<DamageManager>().ApplyDamage(50, player);
 		Assert.False(shot);
 		Assert.Equal(250, game.Score);
 

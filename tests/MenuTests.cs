@@ -1,4 +1,5 @@
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -84,6 +85,11 @@ public class MenuTests
 	{
 		Run.Menu(Global_IDs.Mode.Classic);
 		Host.Frame();
+		// The in-house ad, logged once and opening more games on a click.
+		Host.Frame(new Vector2(320f, 450f));
+		Host.Frame();
+		Assert.Single(Regex.Matches(Run.log.ToString(), "in-house ad shown"));
+		Assert.Contains("opening more games", Run.log.ToString());
 		Run.Click("Controls: Hard");
 		// The invert button, below Controls.
 		Host.Frame(new Vector2(960f, 530f));
