@@ -27,15 +27,11 @@ namespace UnityEngine
 		public float y;
 		public float z;
 
-		public Vector3(float x, float y) : this(x, y, 0f)
-		{
-		}
-
-		public Vector3(float x, float y, float z)
+		public Vector3(float x, float y)
 		{
 			this.x = x;
 			this.y = y;
-			this.z = z;
+			z = 0f;
 		}
 	}
 
