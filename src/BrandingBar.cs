@@ -148,8 +148,8 @@ public class BrandingBar : MonoBehaviour
 	private Texture avatar;
 
 	/// <summary>
-	/// Computed from the screen height at construction time, before Awake resizes the screen, so it
-	/// is not updated when the height changes later.
+	/// Its height on screen is set again in OnGUI, so the logo stays in the bar after Awake resizes
+	/// the screen.
 	/// </summary>
 	private Rect miniLogoRect = new Rect(5, Screen.height - 45, 64, 45);
 	#endregion
@@ -294,6 +294,7 @@ public class BrandingBar : MonoBehaviour
 			counter = 0;
 		}
 
+		miniLogoRect.y = Screen.height - 45;
 		// Rows are 1/13 of the sheet in height (0.076923), matching the initial row value of 13.
 		GUI.DrawTextureWithTexCoords(miniLogoRect, miniLogo, new Rect(0.5f * column, 0.076923f * row, 0.45f, 0.076923f), true);
 		Event e = Event.current;

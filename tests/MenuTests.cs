@@ -15,7 +15,10 @@ public class MenuTests
 		Host.Frame(new Vector2(1200f, 745f));
 		// With the first store button hidden, the second stands in its place.
 		Host.Frame(new Vector2(95f, 745f));
+		// The logo sits in the bar, not above it.
 		Host.Frame(new Vector2(30f, 700f));
+		Assert.DoesNotContain("opening the FOG site", Run.log.ToString());
+		Host.Frame(new Vector2(30f, 745f));
 		string log = Run.log.ToString();
 		Assert.Contains("API Initialised, loading user", log);
 		Assert.Contains("opening http://www.moregames.example", log);
