@@ -347,22 +347,22 @@ public class BrandingBar : MonoBehaviour
 		miniLogo = (Texture)Resources.Load("miniLogo_Sprite");
 
 		gradiant = new Texture2D(10, 1);
-		gradiant.SetPixel(1, 1, new Color(152, 0, 0));
-		gradiant.SetPixel(2, 1, new Color(255, 153, 0));
-		gradiant.SetPixel(3, 1, new Color(255, 204, 0));
-		gradiant.SetPixel(4, 1, new Color(153, 204, 0));
-		gradiant.SetPixel(5, 1, new Color(0, 153, 255));
-		gradiant.SetPixel(6, 1, new Color(0, 0, 204));
-		gradiant.SetPixel(7, 1, new Color(102, 0, 153));
-		gradiant.SetPixel(8, 1, new Color(152, 0, 0));
-		gradiant.SetPixel(9, 1, new Color(152, 0, 0));
-		gradiant.SetPixel(10, 1, new Color(152, 0, 0));
+		gradiant.SetPixel(1, 1, new Color32(152, 0, 0, 255));
+		gradiant.SetPixel(2, 1, new Color32(255, 153, 0, 255));
+		gradiant.SetPixel(3, 1, new Color32(255, 204, 0, 255));
+		gradiant.SetPixel(4, 1, new Color32(153, 204, 0, 255));
+		gradiant.SetPixel(5, 1, new Color32(0, 153, 255, 255));
+		gradiant.SetPixel(6, 1, new Color32(0, 0, 204, 255));
+		gradiant.SetPixel(7, 1, new Color32(102, 0, 153, 255));
+		gradiant.SetPixel(8, 1, new Color32(152, 0, 0, 255));
+		gradiant.SetPixel(9, 1, new Color32(152, 0, 0, 255));
+		gradiant.SetPixel(10, 1, new Color32(152, 0, 0, 255));
 		gradiant.filterMode = FilterMode.Bilinear;
 		gradiant.wrapMode = TextureWrapMode.Clamp;
 		gradiant.Apply();
 
 		redRect = new Texture2D(1, 1);
-		redRect.SetPixel(1, 1, new Color(152, 0, 0));
+		redRect.SetPixel(1, 1, new Color32(152, 0, 0, 255));
 		redRect.wrapMode = TextureWrapMode.Clamp;
 		redRect.Apply();
 	}
