@@ -12,8 +12,8 @@ public class EnemyDead : FlightOnDead
 	override public void OnDead (GameObject killer)
 	{
 		// Only a killer with a PlayerManager scores; a null killer gives nothing.
-		if(killer && killer.gameObject.GetComponent<PlayerManager>()){
-			GameManager scorer = ((GameManager)FindObjectOfType(typeof(GameManager)));
+		if(killer && killer.GetComponent<PlayerManager>()){
+			GameManager scorer = (GameManager)FindObjectOfType(typeof(GameManager));
 			scorer.AddScore(ScoreAdd);
 		}
 		// Runs whether or not score was added.

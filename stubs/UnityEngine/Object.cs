@@ -130,11 +130,6 @@ namespace UnityEngine
 
 		public Transform transform { get; private set; }
 
-		public GameObject gameObject
-		{
-			get { return this; }
-		}
-
 		/// <summary>
 		/// Adds the [RequireComponent] types that are missing first, then wakes the new component.
 		/// </summary>
