@@ -28,7 +28,7 @@ public class Mainmeu : MonoBehaviour
 	Rect logoR2 = new Rect();
 	public static Mainmeu myInstance;
 	float buttonGap = 70f;
-	bool flag = false;
+	bool inHouseAdShown = false;
 	
 	void Start(){
 		skin.label.fontSize = (int)(20f*Global.aspect);
@@ -132,8 +132,8 @@ public class Mainmeu : MonoBehaviour
 			GUI.skin = skin;
 		}
 	
-		// The returned flag is kept between frames and passed back on the next call.
-		flag = Global.drawInHouseAd(adR, flag);
+		// The returned value is kept between frames and passed back on the next call.
+		inHouseAdShown = Global.drawInHouseAd(adR, inHouseAdShown);
 		if(tutorialOn == false){
 			GUI.DrawTexture(logoR, Logo);
 			if(GUI.Button(button1R, "Play")){
