@@ -90,7 +90,7 @@ public class Timer : MonoBehaviour
 		if(myBackground)
 		{
 			GUI.DrawTexture(new Rect(0,0,Screen.width,pos.yMin),myBackground);
-			GUI.DrawTexture(new Rect(0,pos.yMax,Screen.width,((Screen.height)-pos.yMax)),myBackground);
+			GUI.DrawTexture(new Rect(0,pos.yMax,Screen.width,Screen.height-pos.yMax),myBackground);
 
 			GUI.DrawTexture(new Rect(0,pos.yMin,pos.xMin,pos.height),myBackground);
 			GUI.DrawTexture(new Rect(pos.xMax,pos.yMin,Screen.width-pos.xMax,pos.height),myBackground);
